@@ -244,13 +244,13 @@ namespace USB2ANY
                     if (_handle > 0)
                     {
                         // Five bytes are read, but only the first four appear in Version. For
-                        // example, 2,7,0,1 gives "2.7,0.1".
+                        // example, 2,7,0,1 gives "2.7.0.1".
                         Byte[] ver = new byte[5];
                         fixed (Byte* data_arr = ver)
                         {
                             ret = u2aFirmwareVersion_Read(_handle, data_arr, 5);
                             if (ret >= 0)
-                                _version = string.Format("{0}.{1},{2}.{3}",
+                                _version = string.Format("{0}.{1}.{2}.{3}",
                                                         ver[0], ver[1], ver[2], ver[3]);
                             else
                                 return CheckForError(ret);
@@ -303,7 +303,7 @@ namespace USB2ANY
         public bool Set8bitI2CParam(I2C_Speed speed, I2C_PullUps pullup)
         {
             Int32 ret = _handle;
-            if (_handle > 1)
+            if (_handle > 0)
             {
                 ret = u2aPower_WriteControl(_handle,
                                             USB2ANY.Power_3V3.Power_3V3_ON,
