@@ -160,7 +160,7 @@ namespace USB2ANY
 
 		////  GetErrorText
 		[DllImport("USB2ANY.DLL")]
-		unsafe static extern String u2aStatus_GetText(Int32 code, Int32 nBytes, char* buffer);
+		unsafe static extern IntPtr u2aStatus_GetText(Int32 code, Int32 nBytes, char* buffer);
 
 		/////  ReadData
 		[DllImport("USB2ANY.DLL")]
@@ -287,7 +287,7 @@ namespace USB2ANY
         {
             if (retStatus < 0)
             {   
-                _error = u2aStatus_GetText(retStatus, 0, null);
+                _error = Marshal.PtrToStringAnsi(u2aStatus_GetText(retStatus, 0, null));
                 Console.WriteLine(_error);
              
                 return false;

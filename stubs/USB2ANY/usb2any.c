@@ -76,7 +76,7 @@ int32_t u2aFirmwareVersion_Read(int32_t handle, uint8_t *data, int32_t nBytes)
 
 char *u2aStatus_GetText(int32_t code, int32_t nBytes, char *buffer)
 {
-    char text[80];
+    static char text[80];
     if (code == ERR_SERIAL)
         strcpy(text, "No adapter with this serial number");
     else if (code == ERR_NACK)
@@ -85,7 +85,7 @@ char *u2aStatus_GetText(int32_t code, int32_t nBytes, char *buffer)
         strcpy(text, "Parameter out of range");
     else
         snprintf(text, sizeof text, "Unknown status code %d", code);
-    return strdup(text); /* the caller frees it */
+    return text; /* the DLL's own buffer: the caller must not free it */
 }
 
 int32_t u2aPower_WriteControl(int32_t handle, int32_t power_3v3, int32_t power_5v0)
