@@ -139,7 +139,10 @@ namespace Keyscan {
         }
 
         private void btnReadGpio_Click(object sender, EventArgs e) {
-            Do("Read GPIO", () => Result(module.ReadGPIO(Port())));
+            Do("Read GPIO", () => {
+                byte state = 0;
+                return Result(module.ReadGPIO(Port(), ref state), state.ToString());
+            });
         }
 
         private void btnWriteAllGpio_Click(object sender, EventArgs e) {

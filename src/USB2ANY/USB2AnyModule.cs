@@ -597,14 +597,17 @@ namespace USB2ANY
             return CheckForError(ret);
         }
 
-        public bool ReadGPIO(Byte port)
+        public bool ReadGPIO(Byte port, ref Byte state)
         {
             Int32 ret = _handle;
             if (_handle > 0)
             {
                 ret = u2aGPIO_ReadPort(_handle, port);
-                if (ret == 0)
+                if (ret >= 0)
+                {
+                    state = (Byte)ret;
                     return true;
+                }
             }
             return CheckForError(ret);
         }

@@ -71,6 +71,9 @@ namespace Keyscan.Tests {
 
             Assert.True(module.SetInterruptChannel(2, Interrupt_PinFunction.Intr_Falling_Edge, handler));
             Assert.True(module.WriteGPIO(2, 1));
+            byte state = 0;
+            Assert.True(module.ReadGPIO(2, ref state));
+            Assert.Equal(1, state);
             Assert.True(module.WriteGPIO(2, 0));
             Assert.Equal(new[] { new[] { 2, 1 } }, events);
 
