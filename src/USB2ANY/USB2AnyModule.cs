@@ -253,7 +253,10 @@ namespace USB2ANY
                                 _version = string.Format("{0}.{1}.{2}.{3}",
                                                         ver[0], ver[1], ver[2], ver[3]);
                             else
+                            {
+                                Close();
                                 return CheckForError(ret);
+                            }
                         }
                         return true;
                     }
