@@ -486,15 +486,15 @@ namespace USB2ANY
         }
 
         /// <summary>
-        /// Combines b1 as the high byte and b2 as the low byte, then scales by the reference chosen
-        /// by b9. Codes 0, 1 and 2 give 1.5, 2.5 and 3.3 V, and anything else, including external,
-        /// is treated as 3.3 V. For example, b1=8, b2=0, b9=1 gives 2048 * 2.5 / 4095 ≈ 1.25 V. A
-        /// raw value of 4095 gives exactly the reference voltage.
+        /// Combines high as the high byte and low as the low byte, then scales by the reference
+        /// chosen by vref. Codes 0, 1 and 2 give 1.5, 2.5 and 3.3 V, and anything else, including
+        /// external, is treated as 3.3 V. For example, high=8, low=0, vref=1 gives
+        /// 2048 * 2.5 / 4095 ≈ 1.25 V. A raw value of 4095 gives exactly the reference voltage.
         /// </summary>
-        private float GetADCFloat(Byte b1, Byte b2, Byte b9)
+        private float GetADCFloat(Byte high, Byte low, Byte vref)
         {
             float f = 0;
-            switch (b9)
+            switch (vref)
             {
                 case 0 :
                     f = 1.5F;
@@ -513,7 +513,7 @@ namespace USB2ANY
                     break;
             }
 
-            return ((((b1 << 8) + b2) * f) / 4095);
+            return ((((high << 8) + low) * f) / 4095);
         }
         /// <summary>
         /// Reads a fixed 12-byte block from the ADC. data must be no longer than 12 bytes, or the
