@@ -494,18 +494,18 @@ namespace USB2ANY
         private float GetADCFloat(Byte high, Byte low, Byte vref)
         {
             float f = 0;
-            switch (vref)
+            switch ((ADC_VREF)vref)
             {
-                case 0 :
+                case ADC_VREF.ADC_VREF_1V5:
                     f = 1.5F;
                     break;
-                case 1:
+                case ADC_VREF.ADC_VREF_2V5:
                     f = 2.5F;
                     break;
-                case 2:
+                case ADC_VREF.ADC_VREF_3V3:
                     f = 3.3F;
                     break;
-                case 3:
+                case ADC_VREF.ADC_VREF_External:
                     f = 3.3F;
                     break;
                 default:
